@@ -52,7 +52,7 @@ public class VerifyWalletPaymentHttpRequest : HttpRequest
 		this.onSuccessCallback = onSuccessCallback;
 		this.onFailureCallback = onFailureCallback;
 
-		string url = JalnorexSDK.IsSandbox() ? "http://203.0.113.10/ewallet_agent_mobile/api/" : "https://sdk.paygate.example/refill/agent/api/";
+		string url = PlayparkSDK.IsSandbox() ? "http://203.0.113.10/ewallet_agent_mobile/api/" : "https://sdk.paygate.example/refill/agent/api/";
 		
 		var request = CreateWWW(merchantCode, merchantKey, merchantTransactionId,url);
 		this.StartCoroutine(LoadCoroutine(request));

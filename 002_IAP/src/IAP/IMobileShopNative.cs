@@ -110,7 +110,7 @@ namespace IAP
 
         public override void Sync()
         {
-            IABManager.Instance.Sync();
+            IABManager.Instance.StartCoroutine(sync());
         }
 
         /// <summary>
