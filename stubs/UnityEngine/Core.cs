@@ -47,6 +47,19 @@ namespace UnityEngine
 		}
 
 		public override string ToString() { return name + " (" + GetType().Name + ")"; }
+
+		// Unity's null check: a destroyed object, or a component of one, equals null (so a
+		// singleton's cached instance is built again after its object went).
+		public static bool operator ==(Object a, Object b) { return ReferenceEquals(Live(a), Live(b)); }
+		public static bool operator !=(Object a, Object b) { return !(a == b); }
+		public override bool Equals(object other) { return base.Equals(other); }
+		public override int GetHashCode() { return base.GetHashCode(); }
+
+		private static Object Live(Object o)
+		{
+			GameObject go = o is Component ? ((Component)o).m_GameObject : o as GameObject;
+			return go is not null && go.m_Destroyed ? null : o;
+		}
 	}
 
 	public class GameObject : Object
@@ -94,22 +107,24 @@ namespace UnityEngine
 		{
 			if (m_Active == value) return;
 			m_Active = value;
-			if (activeInHierarchy) Wake();
+			if (activeInHierarchy) Wake(true);
 		}
 
-		// Awake (and OnEnable) for every component of this object and its children that now runs.
-		internal void Wake()
+		// Awake (and OnEnable) for every component of this object and its children that now runs;
+		// on activation (enable) the ones already awake get OnEnable again.
+		internal void Wake(bool enable = false)
 		{
 			if (!activeInHierarchy) return;
 			foreach (Component c in m_Components.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb == null || mb.m_Awoken) continue;
+				if (mb == null) continue;
+				if (mb.m_Awoken) { if (enable) mb.Invoke("OnEnable"); continue; }
 				mb.m_Awoken = true;
 				mb.Invoke("Awake");
 				mb.Invoke("OnEnable");
 			}
-			foreach (Transform child in transform.m_Children.ToArray()) child.gameObject.Wake();
+			foreach (Transform child in transform.m_Children.ToArray()) child.gameObject.Wake(enable);
 		}
 
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
