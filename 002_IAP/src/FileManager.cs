@@ -2,16 +2,22 @@ using System.Collections.Generic;
 using LitJson;
 using UnityEngine;
 
-public class TextData
+/// <summary>
+/// A table row found by its int ID.
+/// </summary>
+public class IdRow
 {
 	public int ID;
+}
+
+public class TextData : IdRow
+{
 	public string name;
 	public string desc;
 }
 
-public class StageData
+public class StageData : IdRow
 {
-	public int ID;
 	/// <summary>
 	/// 0 Easy, 1 Normal, 2 Hard; indexes EnumDefine.m_StoryStageDifTID.
 	/// </summary>
@@ -20,39 +26,34 @@ public class StageData
 	public int Stage;
 }
 
-public class AdventData
+public class AdventData : IdRow
 {
-	public int ID;
 	public int BossID;		// MobListData id
 	public int Chapter;
 	public int Diff;		// 0-based difficulty
 }
 
-public class RaidData
+public class RaidData : IdRow
 {
-	public int ID;
 	public int BossID;
 	public int Chapter;
 	public int Diff;
 }
 
-public class DailyDungeonData
+public class DailyDungeonData : IdRow
 {
-	public int ID;
 	public int BossID;
 	public int Chapter;
 	public int Diff;
 }
 
-public class MobListData
+public class MobListData : IdRow
 {
-	public int ID;
 	public int RefTbl;		// MobRefData id
 }
 
-public class MobRefData
+public class MobRefData : IdRow
 {
-	public int ID;
 	public string Name;
 }
 
@@ -89,33 +90,13 @@ public static class FileManager
 
 	public static void init()
 	{
-		m_TextData.Clear();
-		foreach (TextData row in Load<TextData>("Data/TextData"))
-			m_TextData[row.ID] = row;
-
-		m_StageData.Clear();
-		foreach (StageData row in Load<StageData>("Data/StageData"))
-			m_StageData[row.ID] = row;
-
-		m_AdventData.Clear();
-		foreach (AdventData row in Load<AdventData>("Data/AdventData"))
-			m_AdventData[row.ID] = row;
-
-		m_RaidData.Clear();
-		foreach (RaidData row in Load<RaidData>("Data/RaidData"))
-			m_RaidData[row.ID] = row;
-
-		m_DailyDungeonData.Clear();
-		foreach (DailyDungeonData row in Load<DailyDungeonData>("Data/DailyDungeonData"))
-			m_DailyDungeonData[row.ID] = row;
-
-		m_MobListData.Clear();
-		foreach (MobListData row in Load<MobListData>("Data/MobListData"))
-			m_MobListData[row.ID] = row;
-
-		m_MobRefData.Clear();
-		foreach (MobRefData row in Load<MobRefData>("Data/MobRefData"))
-			m_MobRefData[row.ID] = row;
+		Fill(m_TextData, "Data/TextData");
+		Fill(m_StageData, "Data/StageData");
+		Fill(m_AdventData, "Data/AdventData");
+		Fill(m_RaidData, "Data/RaidData");
+		Fill(m_DailyDungeonData, "Data/DailyDungeonData");
+		Fill(m_MobListData, "Data/MobListData");
+		Fill(m_MobRefData, "Data/MobRefData");
 
 		m_MissionBaseData.Clear();
 		m_MissionBaseData.AddRange(Load<MissionBaseData>("Data/MissionBaseData"));
@@ -132,55 +113,62 @@ public static class FileManager
 		return JsonMapper.ToObject<T[]>(Resources.Load<TextAsset>(path).text);
 	}
 
+	private static void Fill<T>(Dictionary<int, T> table, string path) where T : IdRow
+	{
+		table.Clear();
+		foreach (T row in Load<T>(path))
+			table[row.ID] = row;
+	}
+
+	/// <summary>
+	/// The row of that id, or null.
+	/// </summary>
+	private static T Find<K, T>(Dictionary<K, T> table, K id) where T : class
+	{
+		T data = null;
+		table.TryGetValue(id, out data);
+		return data;
+	}
+
 	public static TextData findTextDataFromId(int id)
 	{
-		TextData data = null;
-		if (!m_TextData.TryGetValue(id, out data))
+		TextData data = Find(m_TextData, id);
+		if (data == null)
 			SDebug.Log("Not Found TextData : " + id);
 		return data;
 	}
 
 	public static StageData findStageDataFromId(int id, bool bLogError)
 	{
-		StageData data = null;
-		if (!m_StageData.TryGetValue(id, out data) && bLogError)
+		StageData data = Find(m_StageData, id);
+		if (data == null && bLogError)
 			SDebug.Log("Not Found StageData : " + id);
 		return data;
 	}
 
 	public static AdventData findAdventDataFromId(int id)
 	{
-		AdventData data = null;
-		m_AdventData.TryGetValue(id, out data);
-		return data;
+		return Find(m_AdventData, id);
 	}
 
 	public static RaidData findRaidDataFromId(int id)
 	{
-		RaidData data = null;
-		m_RaidData.TryGetValue(id, out data);
-		return data;
+		return Find(m_RaidData, id);
 	}
 
 	public static DailyDungeonData findDailyDungeonDataFromId(int id)
 	{
-		DailyDungeonData data = null;
-		m_DailyDungeonData.TryGetValue(id, out data);
-		return data;
+		return Find(m_DailyDungeonData, id);
 	}
 
 	public static MobListData findMobListFromId(int id)
 	{
-		MobListData data = null;
-		m_MobListData.TryGetValue(id, out data);
-		return data;
+		return Find(m_MobListData, id);
 	}
 
 	public static MobRefData findMobRefFromId(int id)
 	{
-		MobRefData data = null;
-		m_MobRefData.TryGetValue(id, out data);
-		return data;
+		return Find(m_MobRefData, id);
 	}
 
 	public static MissionBaseData findMissionBaseDataFromId(int missionID, int missionLv, bool bLogError)
@@ -193,8 +181,6 @@ public static class FileManager
 
 	public static GlobalRef findGlobalRefFromId(string id)
 	{
-		GlobalRef data = null;
-		m_GlobalRef.TryGetValue(id, out data);
-		return data;
+		return Find(m_GlobalRef, id);
 	}
 }

@@ -20,38 +20,15 @@ public class UIGridEx : UIGrid
 		m_SortT = SortT.Costume;
 	}
 
-	public override void Reposition()
+	protected override void Sort(List<Transform> cells)
 	{
 		if (m_SortT != SortT.Costume)
-		{
-			base.Reposition();
 			return;
-		}
-
-		List<Transform> cells = new List<Transform>();
-		for (int i = 0; i < transform.childCount; i++)
-		{
-			Transform t = transform.GetChild(i);
-			if (t.gameObject.activeSelf)
-				cells.Add(t);
-		}
 
 		// OrderBy keeps the child order among equal keys.
 		List<Transform> sorted = new List<Transform>(System.Linq.Enumerable.OrderBy(cells, t => CostumeSortKey(t)));
-
-		int x = 0;
-		int y = 0;
-		for (int i = 0; i < sorted.Count; i++)
-		{
-			Transform t = sorted[i];
-			t.localPosition = new Vector3(cellWidth * x, cellHeight * -y, t.localPosition.z);
-
-			if (++x >= maxPerLine && maxPerLine > 0)
-			{
-				x = 0;
-				y++;
-			}
-		}
+		cells.Clear();
+		cells.AddRange(sorted);
 	}
 
 	private static long CostumeSortKey(Transform cell)

@@ -18,14 +18,9 @@ public static class UIHelper
 	}
 
 	private static List<BackBtnInfo> m_BackBtnStack = new List<BackBtnInfo>();
-	private static List<string> m_ShopProductIDs = new List<string>();
 
-	/// <summary>
-	/// Clears the shop's product list; the store fills it again when it answers.
-	/// </summary>
 	public static void InitShopInfo()
 	{
-		m_ShopProductIDs.Clear();
 		SDebug.Log("UIHelper InitShopInfo");
 	}
 

@@ -62,17 +62,22 @@ public class UIGrid : MonoBehaviour
 	/// <summary>Cells per row; 0 puts every child on one row.</summary>
 	public int maxPerLine = 0;
 
-	/// <summary>Lays the active children out in cells, left to right and top to bottom.</summary>
-	public virtual void Reposition()
+	/// <summary>Lays the active children out in cells, left to right and top to bottom, in Sort's order.</summary>
+	public void Reposition()
 	{
-		int x = 0;
-		int y = 0;
+		List<Transform> cells = new List<Transform>();
 		for (int i = 0; i < transform.childCount; i++)
 		{
 			Transform t = transform.GetChild(i);
-			if (!t.gameObject.activeSelf)
-				continue;
+			if (t.gameObject.activeSelf)
+				cells.Add(t);
+		}
+		Sort(cells);
 
+		int x = 0;
+		int y = 0;
+		foreach (Transform t in cells)
+		{
 			t.localPosition = new Vector3(cellWidth * x, cellHeight * -y, t.localPosition.z);
 
 			if (++x >= maxPerLine && maxPerLine > 0)
@@ -81,5 +86,10 @@ public class UIGrid : MonoBehaviour
 				y++;
 			}
 		}
+	}
+
+	/// <summary>Orders the cells before layout; the child order by default.</summary>
+	protected virtual void Sort(List<Transform> cells)
+	{
 	}
 }
