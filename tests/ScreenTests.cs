@@ -192,6 +192,10 @@ public class ScreenTests
 		Assert.False(view.Visibility);
 		Screen.width = 1280;
 		Screen.height = 720;
+
+		UnityEngine.Object.Destroy(WebViewManager.Instance.gameObject);
+		Engine.Frame(0f);
+		Assert.False(WebViewManager.IsInit());
 	}
 
 	[Fact]

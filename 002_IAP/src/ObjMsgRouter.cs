@@ -1,16 +1,12 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>
-/// Routes character state messages to the objects registered by id.
+/// Character state message router; the scripts here call only Init.
 /// </summary>
 public static class ObjMsgRouter
 {
-	private static Dictionary<int, GameObject> m_Receivers = new Dictionary<int, GameObject>();
-
 	public static void Init()
 	{
-		m_Receivers.Clear();
 		SDebug.Log("ObjMsgRouter Init");
 	}
 }

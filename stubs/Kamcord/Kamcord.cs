@@ -63,8 +63,6 @@ public static class Kamcord
 	public static IReadOnlyDictionary<string, KeyValuePair<MetadataType, string>> DeveloperMetadata { get { return s_Metadata; } }
 	/// <summary>Id of the last recorded video (null before the first stop).</summary>
 	public static string LastVideoID { get; private set; }
-	/// <summary>"Share", "Watch" or null.</summary>
-	public static string OpenView { get { return s_OpenView; } }
 
 	public static bool IsEnabled() { return s_Enabled; }
 	public static bool IsRecording() { return s_Recording; }

@@ -261,11 +261,6 @@ namespace UnityEngine
 			return co;
 		}
 
-		public void StopAllCoroutines()
-		{
-			foreach (Coroutine co in Engine.s_Coroutines) if (co.m_Owner == this) co.m_Done = true;
-		}
-
 		internal void Invoke(string message)
 		{
 			MethodInfo m = FindMethod(GetType(), message, null);

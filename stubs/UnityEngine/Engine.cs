@@ -128,7 +128,7 @@ namespace UnityEngine
 			foreach (Component c in go.m_Components.ToArray())
 			{
 				MonoBehaviour mb = c as MonoBehaviour;
-				if (mb != null && mb.m_Awoken) mb.Invoke("OnDestroy");
+				if (mb is not null && mb.m_Awoken) mb.Invoke("OnDestroy");
 			}
 			if (go.transform.parent != null) go.transform.parent = null;
 			s_Objects.Remove(go);

@@ -44,7 +44,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Application.Log(Convert.ToString(message), LogType.Log); }
-		public static void LogWarning(object message) { Application.Log(Convert.ToString(message), LogType.Warning); }
 		public static void LogError(object message) { Application.Log(Convert.ToString(message), LogType.Error); }
 	}
 
@@ -86,9 +85,7 @@ namespace UnityEngine
 		public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
 		public static int systemMemorySize { get { return (int)(GC.GetGCMemoryInfo().TotalAvailableMemoryBytes / (1024 * 1024)); } }
 		public static int processorCount { get { return Environment.ProcessorCount; } }
-		public static string processorType { get { return System.Runtime.InteropServices.RuntimeInformation.ProcessArchitecture.ToString(); } }
 		public static string graphicsDeviceName { get { return "None"; } }
-		public static int graphicsMemorySize { get { return 0; } }
 	}
 
 	public static class QualitySettings
@@ -110,7 +107,6 @@ namespace UnityEngine
 	public static class Mathf
 	{
 		public static float Round(float f) { return (float)Math.Round(f, MidpointRounding.ToEven); }
-		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Max(float a, float b) { return Math.Max(a, b); }
 		public static float Min(float a, float b) { return Math.Min(a, b); }
 	}

@@ -112,7 +112,5 @@ namespace UnityEngine
 		internal static readonly Dictionary<string, byte[]> s_Bundles = new Dictionary<string, byte[]>();
 		public static bool ready { get { return true; } }
 		public static int expirationDelay { get; set; }
-		public static bool IsVersionCached(string url, int version) { return s_Bundles.ContainsKey(url + "#" + version); }
-		public static bool CleanCache() { s_Bundles.Clear(); return true; }
 	}
 }
