@@ -135,16 +135,17 @@ public class StoreTests
 	public void SpeedCheck_GivesUpOnlyWhenFasterThanTheServer_InBattleScenes(string scene, bool givesUp)
 	{
 		TestEnv.Fresh();
-		Engine.LoadScene(scene);
 		AhHelper.Reset();
 		PlayHelper.m_bForceGiveup = false;
-		NetworkCheckManager.Instance.Init();
+		Engine.LoadScene("00_InitScene");
+		Engine.Run(5f);
+		Engine.LoadScene(scene);
 		AhHelper.OnHeartBeatChat(10000);
-		Engine.Run(1f);
-		AhHelper.OnHeartBeatChat(11000);
+		Engine.Run(3f);
+		AhHelper.OnHeartBeatChat(13000);
 		Assert.False(PlayHelper.m_bForceGiveup);
-		Engine.Run(2f);
-		AhHelper.OnHeartBeatChat(11500);
+		Engine.Run(3f);
+		AhHelper.OnHeartBeatChat(14000);
 		Assert.Equal(givesUp, PlayHelper.m_bForceGiveup);
 		Assert.Equal(givesUp, TestEnv.Logged("Speed Hack Detected!"));
 	}

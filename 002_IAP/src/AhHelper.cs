@@ -113,6 +113,7 @@ public static class AhHelper
             {
                 m_PrevServerTime = serverTime;
                 m_PrevClientTime = Time.realtimeSinceStartup;
+                NetworkCheckManager.Instance.GetCheckTime();
                 return;
             }
 
