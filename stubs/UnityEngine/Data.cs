@@ -56,9 +56,8 @@ namespace UnityEngine
 
 	public class Texture2D : Texture
 	{
-		private Color[] m_Pixels;
-		public Texture2D(int width, int height) { this.width = width; this.height = height; m_Pixels = new Color[width * height]; }
-		public void SetPixels(Color[] colors) { m_Pixels = (Color[])colors.Clone(); }
+		public Texture2D(int width, int height) { this.width = width; this.height = height; }
+		public void SetPixels(Color[] colors) { }
 		public void Apply() { }
 	}
 
