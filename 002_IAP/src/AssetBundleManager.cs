@@ -114,8 +114,9 @@ public static class AssetBundleManager
 
     public static UnityEngine.AssetBundle getAssetBundle(string url, int version)
     {
-        // The key is plain concatenation, e.g. "bundles/ui" with version 3 gives "bundles/ui3".
-        string keyName = url + version.ToString();
+        // The key is url, '#' and version, e.g. "bundles/ui" with version 3 gives "bundles/ui#3",
+        // so a url ending in digits can't meet another url and version.
+        string keyName = url + "#" + version.ToString();
         AssetBundleRef abRef;
         if (dictAssetBundleRefs.TryGetValue(keyName, out abRef))
         {
@@ -137,7 +138,7 @@ public static class AssetBundleManager
             yield return null;
         }
 
-        string keyName = url + version.ToString();
+        string keyName = url + "#" + version.ToString();
 
         // This url and version are already loaded, so success is reported without downloading.
         if (dictAssetBundleRefs.ContainsKey(keyName))
@@ -178,7 +179,7 @@ public static class AssetBundleManager
 
     public static void Unload(string url, int version, bool allObjects)
     {
-        string temp_url = url + version.ToString();
+        string temp_url = url + "#" + version.ToString();
         AssetBundleRef abRef;
         // An unknown url and version pair is ignored. With allObjects true, objects loaded from
         // the bundle are destroyed too.

@@ -339,9 +339,10 @@ public class BaseController : MonoBehaviour {
 		if (Input.touchCount > 0) 
 		{
 			// IMGUI scroll views do not follow finger drags by default, so the first touch's
-			// movement is added to the scroll offset here. This must happen before BeginScrollView
-			// so the new offset takes effect this frame.
-			if (Input.GetTouch(0).phase == TouchPhase.Moved) 
+			// movement is added to the scroll offset here, once a frame: OnGUI runs for several
+			// events in a frame, and only the Layout one adds it. This must happen before
+			// BeginScrollView so the new offset takes effect this frame.
+			if (Input.GetTouch(0).phase == TouchPhase.Moved && Event.current.type == EventType.Layout) 
 			{
 				scrollPosition.y += Input.GetTouch(0).deltaPosition.y;	
 			}

@@ -456,11 +456,12 @@ public class DemoController : BaseController
 	}
 
 	/// <summary>
-	///  Generates a transaction ID from the current date and time.
+	///  Generates a transaction ID from the current date and time and a random number, so that
+	///  payments within the same second get different IDs.
 	/// </summary>
 	private string GenerateTransactionId()
 	{
-		string transactionId = "TR" + DateTime.Now.ToString("yyyyMMddHHmmss");
+		string transactionId = "TR" + DateTime.Now.ToString("yyyyMMddHHmmss") + UnityEngine.Random.Range(0, 1000000);
 		return transactionId;
 	}
 

@@ -10,6 +10,16 @@ namespace UnityEngine
 
 	public enum FontStyle { Normal, Bold, Italic, BoldAndItalic }
 
+	public enum EventType { Layout }
+
+	/// <summary>The event an OnGUI pass handles. The stand-in runs one pass a frame that lays out and
+	/// draws at once, so its event is Layout.</summary>
+	public class Event
+	{
+		public static Event current { get; } = new Event();
+		public EventType type { get { return EventType.Layout; } }
+	}
+
 	public class RectOffset
 	{
 		public int left, right, top, bottom;

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Globalization;
 using System.Collections.Generic;
 
 namespace VELLABEX.Util
@@ -24,7 +25,7 @@ namespace VELLABEX.Util
 			string val = String.Empty;
 			object obj = GetObjectFromDataDict(dataDic, key);
 			if(obj != null)
-				val = obj.ToString();
+				val = Convert.ToString(obj, CultureInfo.InvariantCulture);
 			return val;
 		}
 		
@@ -40,7 +41,7 @@ namespace VELLABEX.Util
 		{
 			float val = 0f;
 			string valStr = GetStringFromDataDict(dataDic, key);
-			Single.TryParse(valStr, out val);
+			Single.TryParse(valStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val);
 			return val;
 		}
 		
@@ -48,7 +49,7 @@ namespace VELLABEX.Util
 		{
 			double val = 0D;
 			string valStr = GetStringFromDataDict(dataDic, key);
-			Double.TryParse(valStr, out val);
+			Double.TryParse(valStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val);
 			return val;
 		}
 		
@@ -56,7 +57,8 @@ namespace VELLABEX.Util
 		{
 			char val = ' ';
 			string valStr = GetStringFromDataDict(dataDic, key);
-			Char.TryParse(valStr, out val);
+			if(!Char.TryParse(valStr, out val))
+				val = ' ';
 			return val;
 		}
 
@@ -66,7 +68,7 @@ namespace VELLABEX.Util
 			{
 				var objDataDic = DeserializeJsonToDataDict(jsonText);
 				if(objDataDic != null)
-					return objDataDic.ToDictionary(argObjectDict => argObjectDict.Key, argObjectDict => argObjectDict.Value != null ? argObjectDict.Value.ToString() : string.Empty);
+					return objDataDic.ToDictionary(argObjectDict => argObjectDict.Key, argObjectDict => argObjectDict.Value != null ? Convert.ToString(argObjectDict.Value, CultureInfo.InvariantCulture) : string.Empty);
 					
 			}
 			catch(UnityEngine.UnityException e)
@@ -104,7 +106,7 @@ namespace VELLABEX.Util
 			if(dataDic.ContainsKey(key))
 			{
 				string valStr = dataDic[key];
-				Single.TryParse(valStr, out val);
+				Single.TryParse(valStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val);
 			}
 			
 			return val;
@@ -116,7 +118,7 @@ namespace VELLABEX.Util
 			if(dataDic.ContainsKey(key))
 			{
 				string valStr = dataDic[key];
-				Double.TryParse(valStr, out val);
+				Double.TryParse(valStr, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out val);
 			}
 			
 			return val;
@@ -128,7 +130,8 @@ namespace VELLABEX.Util
 			if(dataDic.ContainsKey(key))
 			{
 				string valStr = dataDic[key];
-				Char.TryParse(valStr, out val);
+				if(!Char.TryParse(valStr, out val))
+					val = ' ';
 			}
 			
 			return val;
