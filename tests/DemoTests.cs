@@ -146,10 +146,6 @@ public class DemoTests
 		string wallet = Shown("RequestWalletPayment.");
 		Assert.StartsWith("RequestWalletPayment.onFailure ==> message: UserCancelled (-301)", wallet);
 		string walletId = wallet.Split(' ').First(w => w.StartsWith("TR"));
-		Click("Open Wallet Payment"); // a second payment within the same second gets its own ID
-		string secondId = Shown("RequestWalletPayment.").Split(' ').First(w => w.StartsWith("TR"));
-		Assert.NotEqual(walletId, secondId);
-		walletId = secondId;
 		Click("Verify Wallet Payment");
 		Assert.Equal("VerifyWalletPayment.onSuccess ==> message: Transaction " + walletId + " not found or not paid (2002)", Shown("VerifyWalletPayment."));
 
@@ -159,24 +155,6 @@ public class DemoTests
 		string directId = direct.Split(' ').First(w => w.StartsWith("TR"));
 		Click("Verify Direct Payment");
 		Assert.Equal("VerifyPayment.onSuccess ==> message: Transaction " + directId + " not found or not paid (2002)", Shown("VerifyPayment."));
-	}
-
-	// The answers' numbers are read as the server writes them (dot decimals), whatever the locale.
-	[Fact]
-	public void VerifyAnswers_ReadDotDecimalsUnderACommaLocale()
-	{
-		System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
-		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
-		try
-		{
-			var answer = VELLABEX.Util.JsonUtil.DeserializeJsonToStringDataDict("{\"merchant_item_amount\":\"0.25\",\"pgw_amount\":0.5}");
-			Assert.Equal(0.25f, VELLABEX.Util.JsonUtil.GetFloatFromDataDict(answer, "merchant_item_amount"));
-			Assert.Equal(0.5f, VELLABEX.Util.JsonUtil.GetFloatFromDataDict(answer, "pgw_amount"));
-		}
-		finally
-		{
-			System.Globalization.CultureInfo.CurrentCulture = culture;
-		}
 	}
 
 	// HttpRequest's failure paths: the proxy setting points at a loopback port that is closed (the

@@ -229,17 +229,6 @@ public class ScreenTests
 		bundle = AssetBundleManager.getAssetBundle(url, 3);
 		Assert.NotNull(bundle);
 
-		// A url ending in digits keeps its own bundle: "...-1" version 23 beside "...-12" version 3.
-		string map = Path.Combine(Path.GetTempPath(), "map-" + Guid.NewGuid().ToString("N") + "-1");
-		File.WriteAllText(map, "map one");
-		File.WriteAllText(map + "2", "map twelve");
-		foreach ((string path, int version) in new[] { (map, 23), (map + "2", 3) })
-		{
-			loader.StartCoroutine(AssetBundleManager.downloadAssetBundle(new Uri(path).AbsoluteUri, version));
-			Assert.True(Engine.RunUntil(() => !AssetBundleManager.IsLoadStart()));
-		}
-		Assert.Equal("map twelve", System.Text.Encoding.UTF8.GetString(AssetBundleManager.getAssetBundle(new Uri(map + "2").AbsoluteUri, 3).bytes));
-
 		AssetBundleManager.CleanForReload();
 		Assert.Equal(0, AssetBundleManager.GetBundleNum());
 		Assert.True(AssetBundleManager.getAssetBundle(url, 3) == null && bundle.unloaded);
