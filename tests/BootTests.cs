@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 and 2: the boot of the Player's 00_InitScene, the native callbacks on _InitScene (by
+/// The boot of the Player's 00_InitScene, the native callbacks on _InitScene (by
 /// UnitySendMessage and, on Android, from the activity) and CheckSystemInit's bounce.
 /// </summary>
 public class BootTests

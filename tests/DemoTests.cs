@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The SDK demo screen (jobs 14-17), driven through its buttons on the Player's Demo scene, with the
+/// The SDK demo screen, driven through its buttons on the Player's Demo scene, with the
 /// server stand-in behind the proxy setting.
 /// </summary>
 public class DemoTests

@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 8-11: the recorder, the costume inventory, the web views and the asset bundles, each built
+/// The recorder, the costume inventory, the web views and the asset bundles, each built
 /// as its scene would hold it and run by frames.
 /// </summary>
 public class ScreenTests

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 3-5: FacebookManager, GPGHelper and PartyTrackHelper called as the login popup and the
+/// FacebookManager, GPGHelper and PartyTrackHelper called as the login popup and the
 /// lobby call them, against the SDK stand-ins, the Graph files in data/FacebookGraph and the
 /// server stand-in.
 /// </summary>

@@ -4,7 +4,7 @@ using IAP;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 6 (AhHelper), 7 (Crypto), 12 (in-app store bridges) and 13 (tables).</summary>
+/// <summary>AhHelper, Crypto, the in-app store bridges and the tables.</summary>
 public class StoreTests
 {
 	static int Count(string part) { lock (TestEnv.Logs) return TestEnv.Logs.Count(l => l.Contains(part)); }
