@@ -367,12 +367,10 @@ public class BaseController : MonoBehaviour {
 		string domainTypeText = domainType.ToString();
 		if(DrawLabelAndButton("Domain:", domainTypeText, Color.blue))
 		{
-			// Advances to the next domain and wraps after value 5, so the cycle assumes
-			// VELLABEXConstants.DomainType has exactly six members numbered 0 to 5. Adding or
-			// renumbering members without changing this bound either skips them or casts to an
-			// unnamed value.
+			// Advances to the next domain and wraps after Guest, the last of the members numbered
+			// from 0.
 			int nextDomain = (int)domainType + 1;
-			if(nextDomain > 5)
+			if(nextDomain > (int)VELLABEXConstants.DomainType.Guest)
 			{
 				nextDomain = 0;
 			}
@@ -385,10 +383,9 @@ public class BaseController : MonoBehaviour {
 		string webTopUpModeText = webTopUpMode.ToString();
 		if(DrawLabelAndButton("Web Top-up Mode:", webTopUpModeText, Color.blue))
 		{
-			// Same wrap-around as the domain button, but bounded at 1, so it assumes WebTopUpMode
-			// has exactly two members, 0 and 1.
+			// Same wrap-around as the domain button, after WebView.
 			int nextMode = (int)webTopUpMode + 1;
-			if(nextMode > 1)
+			if(nextMode > (int)VELLABEXConstants.WebTopUpMode.WebView)
 			{
 				nextMode = 0;
 			}

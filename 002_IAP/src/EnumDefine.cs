@@ -5,7 +5,8 @@
 public static class EnumDefine
 {
 	/// <summary>
-	/// Saved as an int under "GPG_LoginT": GPGHelper writes 1 after a login and 0 after a logout.
+	/// Saved as an int under "GPG_LoginT": GPGHelper writes Login after a login and UnLogin after a
+	/// logout.
 	/// </summary>
 	public enum GPGLoginT
 	{
@@ -30,7 +31,7 @@ public static class EnumDefine
 
 	/// <summary>
 	/// Warrior, archer, wizard, in the order of the lobby aura effects. The costume inventory loops
-	/// over 0 to 2.
+	/// over them up to MAX.
 	/// </summary>
 	public enum JobT
 	{

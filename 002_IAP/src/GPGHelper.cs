@@ -62,9 +62,8 @@ public static class GPGHelper {
 				IsLoggedIn = true;
 				SDebug.Log("GooglePlay : Login Success!!");
 
-				// The value 1 is saved so Init signs in again automatically on the next launch. It
-				// should match EnumDefine.GPGLoginT.Login, which Init compares against.
-				SPlayerPrefs.SetInt("GPG_LoginT", 1);
+				// Login is saved so Init signs in again automatically on the next launch.
+				SPlayerPrefs.SetInt("GPG_LoginT", (int)EnumDefine.GPGLoginT.Login);
 				SPlayerPrefs.Save();
 
 				//완료되지 않은 업적을 해금한다.
@@ -136,9 +135,8 @@ public static class GPGHelper {
 			return;
 		}
 		
-		// The value 0 is saved, and the report and UI methods compare the stored value against
-		// GPGLoginT.UnLogin. If 0 is not UnLogin, those calls will still go through after logout.
-		SPlayerPrefs.SetInt("GPG_LoginT", 0);
+		// UnLogin is saved, and the report and UI methods skip their call when they read it.
+		SPlayerPrefs.SetInt("GPG_LoginT", (int)EnumDefine.GPGLoginT.UnLogin);
 		SPlayerPrefs.Save();
 	}
 
@@ -147,8 +145,7 @@ public static class GPGHelper {
 			return;
 		}
 
-		// The stored choice is checked, not the live session. A missing key reads as 0, so the
-		// result depends on how 0 maps in GPGLoginT.
+		// The stored choice is checked, not the live session. A missing key reads as 0, UnLogin.
 		EnumDefine.GPGLoginT eLogin = (EnumDefine.GPGLoginT)SPlayerPrefs.GetInt("GPG_LoginT");
 		if(eLogin == EnumDefine.GPGLoginT.UnLogin) {
 			return;

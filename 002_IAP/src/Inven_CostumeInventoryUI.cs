@@ -177,8 +177,8 @@ public class Inven_CostumeInventoryUI : MonoBehaviour
 			////////////////////////////////////////////////////
 			// 장착되어있는 아이템은 인벤토리에 못보여준다.
 			EnumDefine.ChEquipT checkEquiped = EnumDefine.ChEquipT.None;
-			// Hidden if any of the JobT values 0, 1 or 2 has it equipped.
-			for (int j = 0; j < 3; j++)
+			// Hidden if any job has it equipped.
+			for (int j = 0; j < (int)EnumDefine.JobT.MAX; j++)
 			{
 				checkEquiped = ItemHelper.FindCostumeEquiped((EnumDefine.JobT)j, baseItem);
 				if (EnumDefine.ChEquipT.None != checkEquiped)
