@@ -26,7 +26,7 @@ public static class AhHelper
     private static void Frac(float val, out int iDec, out float frac)
     {
         float integerPart = (int)val;
-        frac = val - (float)integerPart;
+        frac = val - integerPart;
         iDec = (int)integerPart;
     }
 
@@ -117,7 +117,7 @@ public static class AhHelper
                 return;
             }
 
-            float sCheckTime = (float)(serverTime - m_PrevServerTime) / 1000f;
+            float sCheckTime = (serverTime - m_PrevServerTime) / 1000f;
             float cCheckTime = Time.realtimeSinceStartup - m_PrevClientTime;
 
             m_PrevServerTime = serverTime;

@@ -7,17 +7,9 @@ public static class AppsFlyerHelper
         if (!GeneralDefine.m_bUseAppsFlyer)
             return;
 
-        string afDevkey = string.Empty;
-        string appleAppID = string.Empty;
-        bool isDebug = false;
-
-        afDevkey = "YOUR_APPSFLYER_DEV_KEY";
-        appleAppID = "YOUR_APP_ID";
-        isDebug = false;
-
-        AppsFlyer.setAppsFlyerKey(afDevkey);
-        AppsFlyer.setAppID(appleAppID);
-        AppsFlyer.setIsDebug(isDebug);
+        AppsFlyer.setAppsFlyerKey("YOUR_APPSFLYER_DEV_KEY");
+        AppsFlyer.setAppID("YOUR_APP_ID");
+        AppsFlyer.setIsDebug(false);
         // Results arrive by name on an object called AppsFlyerTrackerCallbacks, so renaming it or
         // these methods silently drops callbacks.
         AppsFlyer.createValidateInAppListener("AppsFlyerTrackerCallbacks", "onInAppBillingSuccess", "onInAppBillingFailure");

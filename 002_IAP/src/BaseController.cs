@@ -146,9 +146,9 @@ public class BaseController : MonoBehaviour {
 		if(buttonStyle == null){
 			buttonStyle = new GUIStyle(GUI.skin.button);
 			buttonStyle.margin = new RectOffset(mainWindowMargin, mainWindowMargin, buttonMarginTop, 0);
-			buttonStyle.normal.background = CreateTexture(2, 2, new Color32((byte)250, (byte)153, (byte)9, (byte)255));
-			buttonStyle.hover.background = CreateTexture(2, 2, new Color32((byte)213, (byte)130, (byte)8, (byte)255));
-			buttonStyle.active.background = CreateTexture(2, 2, new Color32((byte)175, (byte)107, (byte)6, (byte)255));
+			buttonStyle.normal.background = CreateTexture(2, 2, new Color32(250, 153, 9, 255));
+			buttonStyle.hover.background = CreateTexture(2, 2, new Color32(213, 130, 8, 255));
+			buttonStyle.active.background = CreateTexture(2, 2, new Color32(175, 107, 6, 255));
 			buttonStyle.normal.textColor = Color.white;
 			buttonStyle.fontStyle = FontStyle.Bold;
 			buttonStyle.fontSize = defaultFontSize;
@@ -247,9 +247,9 @@ public class BaseController : MonoBehaviour {
 		if(inlineButtonStyle == null){
 			inlineButtonStyle = new GUIStyle(GUI.skin.button);
 			inlineButtonStyle.margin = new RectOffset(mainWindowMargin, mainWindowMargin, contentMarginTop, 0);
-			inlineButtonStyle.normal.background = CreateTexture(2, 2, new Color32((byte)250, (byte)153, (byte)9, (byte)255));
-			inlineButtonStyle.hover.background = CreateTexture(2, 2, new Color32((byte)213, (byte)130, (byte)8, (byte)255));
-			inlineButtonStyle.active.background = CreateTexture(2, 2, new Color32((byte)175, (byte)107, (byte)6, (byte)255));
+			inlineButtonStyle.normal.background = CreateTexture(2, 2, new Color32(250, 153, 9, 255));
+			inlineButtonStyle.hover.background = CreateTexture(2, 2, new Color32(213, 130, 8, 255));
+			inlineButtonStyle.active.background = CreateTexture(2, 2, new Color32(175, 107, 6, 255));
 			inlineButtonStyle.normal.textColor = Color.white;
 			inlineButtonStyle.fontStyle = FontStyle.Bold;
 			inlineButtonStyle.fontSize = defaultFontSize;

@@ -55,7 +55,7 @@ public class DemoController : BaseController
 		domainType = (VELLABEXConstants.DomainType)PlayerPrefs.GetInt(PrefDomainType);
 		webTopUpMode = (VELLABEXConstants.WebTopUpMode)PlayerPrefs.GetInt(PrefWebTopUpMode);
 
-		isSandboxMode = PlayerPrefs.GetInt(PrefIsSandBox) == 1 ? true : false;
+		isSandboxMode = PlayerPrefs.GetInt(PrefIsSandBox) == 1;
 		PlayparkSDK.UseSandbox(isSandboxMode);
 
 		onClickSandboxButton = OnClickSandboxButton;

@@ -292,8 +292,7 @@ public static class GPGHelper {
 
 		MissionBaseData curMissionBaseData = FileManager.findMissionBaseDataFromId(missionID, missionLv, false);
 		if(curMissionBaseData != null) {
-			string achiveID = string.Empty;
-			achiveID = curMissionBaseData.GPAchievementLIVE;
+			string achiveID = curMissionBaseData.GPAchievementLIVE;
 
 			// Missions with no achievement ID are skipped and nothing is reported for them.
 			if(achiveID != string.Empty) {

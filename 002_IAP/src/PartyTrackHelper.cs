@@ -64,16 +64,9 @@ public static class PartyTrackHelper
             return;
         }
 
-        string path = string.Empty;
-
-        string key_android_id = string.Empty;
-        string key_android_appkey = string.Empty;
-
-        {
-            path = "Key/key_PartyTrack_SE";
-            key_android_id = "Android_appId";
-            key_android_appkey = "Android_appKey";
-        }
+        string path = "Key/key_PartyTrack_SE";
+        string key_android_id = "Android_appId";
+        string key_android_appkey = "Android_appKey";
 
 		//Android Partytrack
         string sKeyData = Resources.Load<TextAsset>(path).text;
@@ -113,10 +106,8 @@ public static class PartyTrackHelper
             return;
         }
 
-        string currencyType = "KRW";
-        // The second assignment always wins, so payments are reported in USD.
-        currencyType = "USD";
-
+        // Payments are reported in USD.
+        string currencyType = "USD";
 
         // Each call reports a quantity of one at item_price.
         Partytrack.sendPayment(item_name, 1, currencyType, item_price);

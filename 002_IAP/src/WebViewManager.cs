@@ -64,10 +64,8 @@ public class WebViewManager : MonoBehaviour
 	// 비율에 맞게 좌표 계산해서 웹뷰 띄움.
 	public void OpenWebViewEx(int index, string web, GameObject leftTop, GameObject rightBottom)
 	{
-		float ratioX = 1;
-		float ratioY = 1;
-		ratioX = (float)Screen.height/(float)GeneralDefine.m_UIDefaultH;
-		ratioY = (float)Screen.height/(float)GeneralDefine.m_UIDefaultH;
+		float ratioX = (float)Screen.height/(float)GeneralDefine.m_UIDefaultH;
+		float ratioY = (float)Screen.height/(float)GeneralDefine.m_UIDefaultH;
 		ratioX *= CommonHelper.GetHeightScale();
 		ratioY *= CommonHelper.GetHeightScale();
 		
@@ -142,8 +140,7 @@ public class WebViewManager : MonoBehaviour
 			{
 				bool isPopup = false;
 
-				GameObject obj = null;
-				obj = UIManager.GetCommonUI(UIManager.CommonUI.PopUpSmallOk);
+				GameObject obj = UIManager.GetCommonUI(UIManager.CommonUI.PopUpSmallOk);
 				if(obj != null && obj.activeSelf)
 				{
 					isPopup = true;

@@ -341,7 +341,6 @@ namespace IAP
         public override void Init(string gameObjectName, string[] product)
         {
             SDebug.Log("TS Unity Call : Init");
-            string json = LitJson.JsonMapper.ToJson(product);
             // Only the first product ID is sent, so the array must not be empty.
             AndroidObject.Call("Init", gameObjectName, product[0]);
         }
