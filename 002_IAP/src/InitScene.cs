@@ -327,9 +327,9 @@ public class InitScene : MonoBehaviour
     }
 
 
-    public void RecvNetworkOperationName(string non)
+    public void RecvNetworkOperationName(string networkOperationName)
     {
-        m_RecvNetworkOperationName = non;
+        m_RecvNetworkOperationName = networkOperationName;
     }
 
     public void RecvCheatInfo(string recv)

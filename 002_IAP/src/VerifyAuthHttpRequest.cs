@@ -27,8 +27,8 @@ public class VerifyAuthHttpRequest : HttpRequest
 				? "http://203.0.113.10:41180/"
 				: "https://sdk.playpark.net/Authen/";
 
-		WWW WWW = CreateWWW(userId, token, ipAddress, referenceCode, url);
-		StartCoroutine(LoadCoroutine(WWW));
+		WWW www = CreateWWW(userId, token, ipAddress, referenceCode, url);
+		StartCoroutine(LoadCoroutine(www));
 	}
 	
 	#endregion
@@ -54,9 +54,9 @@ public class VerifyAuthHttpRequest : HttpRequest
 		int code = VELLABEX.Util.JsonUtil.GetIntFromDataDict(dataDic, codeFieldName);
 		string message = VELLABEX.Util.JsonUtil.GetStringFromDataDict(dataDic, messageFieldName);
 		string masterId = VELLABEX.Util.JsonUtil.GetStringFromDataDict(dataDic, MasterIdFieldName);
-		string token = VELLABEX.Util.JsonUtil.GetStringFromDataDict(dataDic, ReferenceFieldName);
+		string reference = VELLABEX.Util.JsonUtil.GetStringFromDataDict(dataDic, ReferenceFieldName);
 
-		onSuccessCallback(code, message, masterId, token);
+		onSuccessCallback(code, message, masterId, reference);
 	}
 
 	protected override void ClearCallback()

@@ -37,8 +37,8 @@ public class VerifyPaymentHttpRequest : HttpRequest
 				? "http://203.0.113.10/ewallet_agent_mobile/api/"
 				: "https://sdk.playpark.net/refill/agent/api/";
 		
-		WWW WWW = CreateWWW(merchantCode, merchantKey, merchantTransactionId, url);
-		StartCoroutine(LoadCoroutine(WWW));
+		WWW www = CreateWWW(merchantCode, merchantKey, merchantTransactionId, url);
+		StartCoroutine(LoadCoroutine(www));
 	}
 	
 	#endregion
