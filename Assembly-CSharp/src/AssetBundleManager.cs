@@ -179,15 +179,15 @@ public static class AssetBundleManager
 
     public static void Unload(string url, int version, bool allObjects)
     {
-        string temp_url = url + "#" + version.ToString();
+        string keyName = url + "#" + version.ToString();
         AssetBundleRef abRef;
         // An unknown url and version pair is ignored. With allObjects true, objects loaded from
         // the bundle are destroyed too.
-        if (dictAssetBundleRefs.TryGetValue(temp_url, out abRef))
+        if (dictAssetBundleRefs.TryGetValue(keyName, out abRef))
         {
             abRef.assetBundle.Unload(allObjects);
             abRef.assetBundle = null;
-            dictAssetBundleRefs.Remove(temp_url);
+            dictAssetBundleRefs.Remove(keyName);
         }
     }
 }
